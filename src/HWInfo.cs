@@ -1,0 +1,49 @@
+using System.Collections.Generic;
+using System.Windows.Forms;
+using System.Management; // WMIを使う
+
+namespace D2DBench {
+	/// <summary>
+	/// ハードウェアの情報を返すアレ
+	/// </summary>
+	internal class HWInfo {
+
+		/// <summary>
+		/// グラボのデバイス名をガチャガチャ
+		/// </summary>
+		public static IEnumerable<string> vgaNames {
+			// Lazy iterator: the WMI query runs only when enumeration starts, and again on every
+			// enumeration, one name per video controller.
+			get {
+				ManagementClass mc = new ManagementClass("Win32_VideoController");
+				ManagementObjectCollection moc = mc.GetInstances();
+
+				foreach (var m in moc) {
+					ManagementObject mObj = (ManagementObject)m;
+					// Throws if an instance has no Name value, ending the sequence early.
+					string name = mObj["Name"].ToString();
+					yield return name;
+				}
+			}
+		}
+
+		/// <summary>
+		/// CPU名をガチャガチャ
+		/// </summary>
+		public static IEnumerable<string> processorNames {
+			// Yields one entry per Win32_Processor instance, so a multi-socket machine lists
+			// several names.
+			get {
+				ManagementClass mc = new ManagementClass("Win32_Processor");
+				ManagementObjectCollection coll = mc.GetInstances();
+
+				foreach (var m in coll) {
+					ManagementObject mObj = (ManagementObject)m;
+					string name = mObj["Name"].ToString();
+					yield return name;
+				}
+			}
+		}
+
+	}
+}

@@ -1,0 +1,75 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace D2DBench
+{
+    class Method8 : IBench
+    {
+        GDI gdi;
+        ColorTableGDI colors;
+
+        Size ClientSize;
+        Font font;
+
+        private const string showStr = "D2DBenchMark";
+
+        Size bmpSize;
+        GDIBitmap bmp;
+
+        public int fillAreaSize
+        {
+            // Pixels filled per round, matching the 50 copies in Exec. A 100x100 image gives
+            // 100*100*50 = 500000.
+            get { return bmpSize.Width * bmpSize.Height * 50; }
+        }
+
+        public string methodName
+        {
+            get { return "GDIBitBlt"; }
+        }
+
+        public void Init(Control ctrl, bool antialias)
+        {
+            // Captured once here, so later resizes do not change where Exec places images.
+            ClientSize = ctrl.ClientSize;
+            gdi = new GDI(ctrl);
+            colors = new ColorTableGDI();
+            font = ctrl.Font;
+
+            bmpSize = global::D2DBench.Properties.Resources.image.Size;
+            bmp = gdi.LoadImage(global::D2DBench.Properties.Resources.image);
+
+            ctrl.Show();
+        }
+
+        public void Exec()
+        {
+            Random random = new Random();
+
+            gdi.BeginDraw();
+
+            for (int i = 0; i < 50; i++)
+            {
+                Rectangle r = new Rectangle();
+                // Next(n) returns 0 to n-1, so a copy can start near the edge and run past it.
+                r.X = random.Next(ClientSize.Width);
+                r.Y = random.Next(ClientSize.Height);
+
+                r.Width = r.X + bmpSize.Width;
+                r.Height = r.Y + bmpSize.Height;
+
+                gdi.DrawImage(r, bmp);
+            }
+
+            gdi.EndDraw();
+        }
+
+        public void Dispose()
+        {
+            // The image is released through gdi, so this must run before gdi.Dispose.
+            gdi.UnloadImage(bmp);
+            gdi.Dispose();            
+        }
+    }
+}

@@ -29,7 +29,9 @@ namespace D2DBench
             get { return "GDIBitBlt"; }
         }
 
-        public void Init(Control ctrl, bool antialias)
+        public int loopCount { get; set; }
+
+        public void Init(Control ctrl, bool antialias, RenderMethod method)
         {
             // Captured once here, so later resizes do not change where Exec places images.
             ClientSize = ctrl.ClientSize;
@@ -38,7 +40,7 @@ namespace D2DBench
             font = ctrl.Font;
 
             bmpSize = global::D2DBench.Properties.Resources.image.Size;
-            bmp = gdi.LoadImage(global::D2DBench.Properties.Resources.image);
+            bmp = (GDIBitmap)gdi.Load(global::D2DBench.Properties.Resources.image);
 
             ctrl.Show();
         }
@@ -59,7 +61,7 @@ namespace D2DBench
                 r.Width = r.X + bmpSize.Width;
                 r.Height = r.Y + bmpSize.Height;
 
-                gdi.DrawImage(r, bmp);
+                gdi.DrawBitmap(bmp, r.X, r.Y, r.Width, r.Height);
             }
 
             gdi.EndDraw();
@@ -68,7 +70,7 @@ namespace D2DBench
         public void Dispose()
         {
             // The image is released through gdi, so this must run before gdi.Dispose.
-            gdi.UnloadImage(bmp);
+            gdi.UnLoad(bmp);
             gdi.Dispose();            
         }
     }

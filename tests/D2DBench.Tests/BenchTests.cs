@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
 using D2DBench;
 using Xunit;
 
@@ -11,6 +14,34 @@ namespace D2DBench.Tests
 			var image = D2DBench.Properties.Resources.image;
 			var bench = new Method3 { loopCount = 7 };
 			Assert.Equal(image.Width * image.Height * 7, bench.fillAreaSize);
+		}
+
+		public static IEnumerable<object[]> Runs()
+		{
+			foreach (Type bench in new[] { typeof(Method1), typeof(Method2), typeof(Method3), typeof(Method4), typeof(Method5), typeof(Method6) })
+			{
+				yield return new object[] { bench, false, false };
+				yield return new object[] { bench, true, true };
+				yield return new object[] { bench, true, false };
+			}
+			yield return new object[] { typeof(Method8), false, false };
+		}
+
+		[Theory]
+		[MemberData(nameof(Runs))]
+		public void BenchRunsOnShownControl(Type benchType, bool direct2D, bool antialias)
+		{
+			using (var form = new Form())
+			{
+				var area = new Panel { Dock = DockStyle.Fill };
+				form.Controls.Add(area);
+				form.Show();
+				var bench = (IBench)Activator.CreateInstance(benchType);
+				bench.loopCount = 10;
+				bench.Init(area, antialias, direct2D ? RenderMethod.Direct2D : RenderMethod.GDI);
+				bench.Exec();
+				bench.Dispose();
+			}
 		}
 	}
 }

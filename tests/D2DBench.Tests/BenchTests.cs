@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using D2DBench;
 using Xunit;
@@ -14,6 +15,14 @@ namespace D2DBench.Tests
 			var image = D2DBench.Properties.Resources.image;
 			var bench = new Method3 { loopCount = 7 };
 			Assert.Equal(image.Width * image.Height * 7, bench.fillAreaSize);
+		}
+
+		[Fact]
+		public void HWInfoListsProcessorAndVideoControllers()
+		{
+			Assert.NotEmpty(HWInfo.processorNames);
+			Assert.All(HWInfo.processorNames, name => Assert.False(string.IsNullOrWhiteSpace(name)));
+			HWInfo.vgaNames.ToList();
 		}
 
 		public static IEnumerable<object[]> Runs()

@@ -18,6 +18,21 @@ namespace D2DBench.Tests
 		}
 
 		[Fact]
+		public void StartFillsARowPerBenchmark()
+		{
+			using (var form = new Form1())
+			{
+				form.Show();
+				((ComboBox)form.Controls["methodComboBox"]).SelectedIndex = 1;
+				((Button)form.Controls["startButton"]).PerformClick();
+				var rows = ((ListView)form.Controls["resultListView"]).Items.Cast<ListViewItem>().ToList();
+				Assert.Equal(new[] { "文字列", "四角形", "塗りつぶし", "BitBlt", "円", "四角形2", "GDIBitBlt" }, rows.Select(row => row.Text));
+				// The fill rate is shown only where fillAreaSize is above 0.
+				Assert.Equal(new[] { false, false, true, true, false, false, true }, rows.Select(row => row.SubItems[3].Text != ""));
+			}
+		}
+
+		[Fact]
 		public void HWInfoListsProcessorAndVideoControllers()
 		{
 			Assert.NotEmpty(HWInfo.processorNames);

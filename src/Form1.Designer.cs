@@ -90,7 +90,7 @@ namespace D2DBench
 			// 
 			this.loopCountUpDown.Location = new System.Drawing.Point(620, 76);
 			this.loopCountUpDown.Maximum = new decimal(new int[] {
-			100000,
+			10000,
 			0,
 			0,
 			0});

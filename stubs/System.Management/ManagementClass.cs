@@ -47,7 +47,7 @@ namespace System.Management
 				info.EnvironmentVariables["LC_ALL"] = "C";
 				using (Process lscpu = Process.Start(info))
 				{
-					names = ValuesOf(lscpu.StandardOutput.ReadToEnd().Split('\n'), "Model name").ToList();
+					names = ValuesOf(lscpu.StandardOutput.ReadToEnd().Split('\n'), "Model name");
 				}
 			}
 			return names.Distinct();

@@ -34,8 +34,9 @@ namespace D2DBench.Tests
 		[Fact]
 		public void HWInfoListsProcessorAndVideoControllers()
 		{
-			Assert.NotEmpty(HWInfo.processorNames);
-			Assert.All(HWInfo.processorNames, name => Assert.False(string.IsNullOrWhiteSpace(name)));
+			var processors = HWInfo.processorNames.ToList();
+			Assert.NotEmpty(processors);
+			Assert.All(processors, name => Assert.False(string.IsNullOrWhiteSpace(name)));
 			HWInfo.vgaNames.ToList();
 		}
 

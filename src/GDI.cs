@@ -378,6 +378,7 @@ namespace D2DBench
 		{
 			GDIBitmap target = (GDIBitmap)bmp;
 			target.bmpGrp.ReleaseHdc(target.bmpDC);
+			target.bmpGrp.Dispose();
 			DeleteObject(target.hbmp);
 		}
 
@@ -424,8 +425,8 @@ namespace D2DBench
 
             Rectangle(backdc, left, top, right, bottom);
 
-            DeleteObject(pen);
             SelectObject(backdc, prepen);
+            DeleteObject(pen);
 
             DeleteObject(hollowbrush);
             SelectObject(backdc, prebrush);
@@ -449,8 +450,8 @@ namespace D2DBench
 
             Ellipse(backdc, left, top, right, bottom);
 
-            DeleteObject(pen);
             SelectObject(backdc, prepen);
+            DeleteObject(pen);
 
             DeleteObject(hollowbrush);
             SelectObject(backdc, prebrush);
@@ -480,11 +481,11 @@ namespace D2DBench
             IntPtr prepen = SelectObject(backdc, pen);
             StrokeAndFillPath(backdc);
 
-            DeleteObject(pen);
             SelectObject(backdc, prepen);
+            DeleteObject(pen);
 
-            DeleteObject(brush);
             SelectObject(backdc, prebrush);
+            DeleteObject(brush);
         }
 
         public void DrawRectangleByBrush(int left, int top, int right, int bottom, int colorno, int backcolorno)
@@ -502,11 +503,11 @@ namespace D2DBench
             IntPtr prepen = SelectObject(backdc, pen);
             StrokeAndFillPath(backdc);
 
-            DeleteObject(pen);
             SelectObject(backdc, prepen);
+            DeleteObject(pen);
 
-            DeleteObject(brush);
             SelectObject(backdc, prebrush);
+            DeleteObject(brush);
         }
 
 		public void DrawString(int x, int y, int colorno)
@@ -526,8 +527,8 @@ namespace D2DBench
             RECT rect = new RECT(x, y, x + 100, y + 100);
             ExtTextOut(backdc, x, y, (uint)ops, ref rect, showStr, (uint)showStr.Length, null);
 
-            DeleteObject(hfont);
             SelectObject(backdc, prefont);
+            DeleteObject(hfont);
 
             SetTextColor(backdc, textcolor);
             SetBkColor(backdc, backcolor);

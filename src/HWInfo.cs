@@ -15,9 +15,8 @@ namespace D2DBench {
 			// Lazy iterator: the WMI query runs only when enumeration starts, and again on every
 			// enumeration, one name per video controller.
 			get {
-				ManagementClass mc = new ManagementClass("Win32_VideoController");
-				ManagementObjectCollection moc = mc.GetInstances();
-
+				using (ManagementClass mc = new ManagementClass("Win32_VideoController"))
+				using (ManagementObjectCollection moc = mc.GetInstances())
 				foreach (var m in moc) {
 					ManagementObject mObj = (ManagementObject)m;
 					// Throws if an instance has no Name value, ending the sequence early.
@@ -34,9 +33,8 @@ namespace D2DBench {
 			// Yields one entry per Win32_Processor instance, so a multi-socket machine lists
 			// several names.
 			get {
-				ManagementClass mc = new ManagementClass("Win32_Processor");
-				ManagementObjectCollection coll = mc.GetInstances();
-
+				using (ManagementClass mc = new ManagementClass("Win32_Processor"))
+				using (ManagementObjectCollection coll = mc.GetInstances())
 				foreach (var m in coll) {
 					ManagementObject mObj = (ManagementObject)m;
 					string name = mObj["Name"].ToString();

@@ -29,7 +29,14 @@ namespace D2DBench
         /// <summary>
         /// Read from the resource once per instance.
         /// </summary>
-        private Size bmpSize = Properties.Resources.image.Size;
+        private Size bmpSize;
+
+        public Method3()
+        {
+            // Each read of the resource makes a new Bitmap, so the one read only for its size is disposed.
+            using (Bitmap image = Properties.Resources.image)
+                bmpSize = image.Size;
+        }
 
 
 		public void Init(Control ctrl, bool antialias, RenderMethod method)

@@ -39,7 +39,9 @@ namespace D2DBench
             colors = new ColorTableGDI();
             font = ctrl.Font;
 
-            bmpSize = global::D2DBench.Properties.Resources.image.Size;
+            // Each read of the resource makes a new Bitmap, so the one read only for its size is disposed.
+            using (Bitmap image = global::D2DBench.Properties.Resources.image)
+                bmpSize = image.Size;
             bmp = (GDIBitmap)gdi.Load(global::D2DBench.Properties.Resources.image);
 
             ctrl.Show();

@@ -11,7 +11,7 @@ namespace System.Management
 	/// <summary>
 	/// WMIのクラス。Win32_ProcessorとWin32_VideoControllerだけ
 	/// </summary>
-	public class ManagementClass
+	public class ManagementClass : ComponentModel.Component
 	{
 		private readonly string path;
 
@@ -87,7 +87,7 @@ namespace System.Management
 	/// <summary>
 	/// GetInstancesで得たインスタンス
 	/// </summary>
-	public class ManagementObjectCollection : IEnumerable<ManagementObject>
+	public class ManagementObjectCollection : IEnumerable<ManagementObject>, IDisposable
 	{
 		private readonly List<ManagementObject> objects;
 
@@ -104,6 +104,13 @@ namespace System.Management
 		IEnumerator IEnumerable.GetEnumerator()
 		{
 			return GetEnumerator();
+		}
+
+		/// <summary>
+		/// 何も持っていないので、解放するものは無い
+		/// </summary>
+		public void Dispose()
+		{
 		}
 	}
 

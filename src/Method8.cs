@@ -39,10 +39,10 @@ namespace D2DBench
             colors = new ColorTableGDI();
             font = ctrl.Font;
 
-            // Each read of the resource makes a new Bitmap, so the one read only for its size is disposed.
-            using (Bitmap image = global::D2DBench.Properties.Resources.image)
-                bmpSize = image.Size;
-            bmp = (GDIBitmap)gdi.Load(global::D2DBench.Properties.Resources.image);
+            // Each read of the resource makes a new Bitmap, so it is read once for both the size and Load.
+            Bitmap image = global::D2DBench.Properties.Resources.image;
+            bmpSize = image.Size;
+            bmp = (GDIBitmap)gdi.Load(image);
 
             ctrl.Show();
         }

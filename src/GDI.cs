@@ -402,10 +402,9 @@ namespace D2DBench
 			// the fill include them. For example, left 10 and right 266 fill 257 pixels.
 			RECT rect = new RECT(left, top, right + 1, bottom + 1);
 
-            ETOOptions ops = ETOOptions.ETO_OPAQUE;
             // With ETO_OPAQUE and an empty string, ExtTextOut only paints the rectangle in the
             // background colour, and that paint is the fill.
-            ExtTextOut(backdc, rect.left, rect.top, (uint)ops, ref rect, string.Empty, 0, null);
+            ExtTextOut(backdc, rect.left, rect.top, (uint)ETOOptions.ETO_OPAQUE, ref rect, string.Empty, 0, null);
 			SetBkColor(backdc, cur);
 		}
 
@@ -418,9 +417,8 @@ namespace D2DBench
             IntPtr hollowbrush = GetStockObject(StockObjects.NULL_BRUSH);
             IntPtr prebrush = SelectObject(backdc, hollowbrush);
 
-            PenStyle penStyle = PenStyle.PS_SOLID;
             // A 1-pixel solid pen in the chosen colour, created on every call.
-            IntPtr pen = CreatePen(penStyle, 1, (uint)ColorTranslator.ToWin32(colors[colorno]));
+            IntPtr pen = CreatePen(PenStyle.PS_SOLID, 1, (uint)ColorTranslator.ToWin32(colors[colorno]));
             IntPtr prepen = SelectObject(backdc, pen);
 
             Rectangle(backdc, left, top, right, bottom);
@@ -437,8 +435,7 @@ namespace D2DBench
             IntPtr hollowbrush = GetStockObject(StockObjects.NULL_BRUSH);
             IntPtr prebrush = SelectObject(backdc, hollowbrush);
 
-            PenStyle penStyle = PenStyle.PS_SOLID;
-            IntPtr pen = CreatePen(penStyle, 1, (uint)ColorTranslator.ToWin32(colors[colorno]));
+            IntPtr pen = CreatePen(PenStyle.PS_SOLID, 1, (uint)ColorTranslator.ToWin32(colors[colorno]));
             IntPtr prepen = SelectObject(backdc, pen);
 
             // Centre and radii become the bounding box. For example, x 100 with radiusX 128 gives
@@ -474,8 +471,7 @@ namespace D2DBench
 
             EndPath(backdc);
 
-            PenStyle penStyle = PenStyle.PS_SOLID;
-            IntPtr pen = CreatePen(penStyle, 1, (uint)ColorTranslator.ToWin32(colors[colorno]));
+            IntPtr pen = CreatePen(PenStyle.PS_SOLID, 1, (uint)ColorTranslator.ToWin32(colors[colorno]));
             // The pen must be selected before StrokeAndFillPath, which outlines with the current
             // pen (colorno) and fills with the current brush (backcolorno).
             IntPtr prepen = SelectObject(backdc, pen);
@@ -498,8 +494,7 @@ namespace D2DBench
             Rectangle(backdc, left, top, right, bottom);
             EndPath(backdc);
 
-            PenStyle penStyle = PenStyle.PS_SOLID;
-            IntPtr pen = CreatePen(penStyle, 1, (uint)ColorTranslator.ToWin32(colors[colorno]));
+            IntPtr pen = CreatePen(PenStyle.PS_SOLID, 1, (uint)ColorTranslator.ToWin32(colors[colorno]));
             IntPtr prepen = SelectObject(backdc, pen);
             StrokeAndFillPath(backdc);
 
@@ -523,9 +518,8 @@ namespace D2DBench
             int backcolor = (int)SetBkColor(backdc, 0x1);
 
             // With ETO_NONE the rectangle neither clips nor fills, so the text can run past it.
-            ETOOptions ops = ETOOptions.ETO_NONE;
             RECT rect = new RECT(x, y, x + 100, y + 100);
-            ExtTextOut(backdc, x, y, (uint)ops, ref rect, showStr, (uint)showStr.Length, null);
+            ExtTextOut(backdc, x, y, (uint)ETOOptions.ETO_NONE, ref rect, showStr, (uint)showStr.Length, null);
 
             SelectObject(backdc, prefont);
             DeleteObject(hfont);
@@ -543,7 +537,7 @@ namespace D2DBench
 			// Treats font.Size as points and converts it to pixels at 96 DPI; the negative sign
 			// asks CreateFont for character height rather than cell height. For example, 9 pt
 			// gives -12.
-			int height = -(int)((font.Size * 96 / 72));
+			int height = -(int)(font.Size * 96 / 72);
 			return
 				CreateFont(height, 0, 0, 0, FontWeight.FW_NORMAL, 0, 0, 0, FontCharSet.DEFAULT_CHARSET, FontPrecision.OUT_DEFAULT_PRECIS, FontClipPrecision.CLIP_DEFAULT_PRECIS, FontQuality.DEFAULT_QUALITY, FontPitchAndFamily.DEFAULT_PITCH, font.Name);
 		}

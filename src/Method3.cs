@@ -49,7 +49,7 @@ namespace D2DBench
 			}
 			else
 			{
-				this.d2d = new D2DBench.GDI(ctrl);
+				this.d2d = new GDI(ctrl);
 			}
 			this.rnd = new Random();
 		}

@@ -40,7 +40,7 @@ namespace D2DBench
             font = ctrl.Font;
 
             // Each read of the resource makes a new Bitmap, so it is read once for both the size and Load.
-            Bitmap image = global::D2DBench.Properties.Resources.image;
+            Bitmap image = Properties.Resources.image;
             bmpSize = image.Size;
             bmp = (GDIBitmap)gdi.Load(image);
 

@@ -55,15 +55,11 @@ namespace D2DBench
 
             for (int i = 0; i < 50; i++)
             {
-                Rectangle r = new Rectangle();
                 // Next(n) returns 0 to n-1, so a copy can start near the edge and run past it.
-                r.X = random.Next(ClientSize.Width);
-                r.Y = random.Next(ClientSize.Height);
+                int left = random.Next(ClientSize.Width);
+                int top = random.Next(ClientSize.Height);
 
-                r.Width = r.X + bmpSize.Width;
-                r.Height = r.Y + bmpSize.Height;
-
-                gdi.DrawBitmap(bmp, r.X, r.Y, r.Width, r.Height);
+                gdi.DrawBitmap(bmp, left, top, left + bmpSize.Width, top + bmpSize.Height);
             }
 
             gdi.EndDraw();

@@ -17,11 +17,9 @@ namespace D2DBench {
 			get {
 				using (ManagementClass mc = new ManagementClass("Win32_VideoController"))
 				using (ManagementObjectCollection moc = mc.GetInstances())
-				foreach (var m in moc) {
-					ManagementObject mObj = (ManagementObject)m;
+				foreach (ManagementObject mObj in moc) {
 					// Throws if an instance has no Name value, ending the sequence early.
-					string name = mObj["Name"].ToString();
-					yield return name;
+					yield return mObj["Name"].ToString();
 				}
 			}
 		}
@@ -35,10 +33,8 @@ namespace D2DBench {
 			get {
 				using (ManagementClass mc = new ManagementClass("Win32_Processor"))
 				using (ManagementObjectCollection coll = mc.GetInstances())
-				foreach (var m in coll) {
-					ManagementObject mObj = (ManagementObject)m;
-					string name = mObj["Name"].ToString();
-					yield return name;
+				foreach (ManagementObject mObj in coll) {
+					yield return mObj["Name"].ToString();
 				}
 			}
 		}
